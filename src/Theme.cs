@@ -341,10 +341,11 @@ namespace precisestress
                 rect.Inflate(-2, -3);
                 // Tick points: left edge at mid-height, one third across at the bottom, then the
                 // top-right corner.
-                g.DrawLines(new Pen(System.Drawing.Color.White, 2),
-                   new[] { new Point(rect.Left, rect.Bottom - rect.Height / 2),
-                        new Point(rect.Left + rect.Width / 3, rect.Bottom),
-                        new Point(rect.Right, rect.Top)});
+                using (var pen = new Pen(System.Drawing.Color.White, 2))
+                    g.DrawLines(pen,
+                       new[] { new Point(rect.Left, rect.Bottom - rect.Height / 2),
+                            new Point(rect.Left + rect.Width / 3, rect.Bottom),
+                            new Point(rect.Right, rect.Top)});
             }
         }
 
